@@ -440,6 +440,7 @@ namespace Tower_Defense
                             {
                                 tower.position = build_tower_position;
                                 tower.build = false;
+                                MouseClickPossible = false;
                             }
 
                         }
