@@ -522,9 +522,9 @@ namespace Tower_Defense
                                     // One shot can damage every tank it overlaps in the same
                                     // frame.
                                     tank.lives -= shot_strength;
-                                    // A tank already at zero lives that is hit again still scores,
-                                    // so an overlapping second shot can pay twice.
-                                    if (tank.lives <= 0)
+                                    // Only the hit that takes the tank to zero lives scores, so an
+                                    // overlapping second shot does not pay twice.
+                                    if (tank.lives <= 0 && tank.lives + shot_strength > 0)
                                     {
                                         points ++;
                                         money ++;
@@ -536,8 +536,7 @@ namespace Tower_Defense
                     }
 
 
-                    // Dead tanks are removed only after all shots are handled, which allows the
-                    // double count above.
+                    // Dead tanks are removed only after all shots are handled.
                     tanks.RemoveAll(item => item.lives <= 0);
 
 
