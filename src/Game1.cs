@@ -550,8 +550,8 @@ namespace Tower_Defense
                     {
                         foreach (clstower tower in towers)
                         {
-                            // A tank driving over a tower destroys it; an unplaced tower under the
-                            // cursor is hit the same way.
+                            // A tank driving over a tower destroys it; an unplaced tower still
+                            // stands at the buy button, where no tank drives.
                             if (tank.Collide(tower, squarewidth))
                             {
                                 tower.hit = true;
