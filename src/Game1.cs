@@ -287,7 +287,7 @@ namespace Tower_Defense
 
                     // Snap the cursor to the top-left of its grid cell, e.g. x 137 becomes 125
                     // with a cell width of 25.
-                    build_tower_position = new Vector2((Convert.ToInt16(MS.X) - Convert.ToInt16(MS.X) % squarewidth), (Convert.ToInt16(MS.Y) - Convert.ToInt16(MS.Y) % squarewidth));
+                    build_tower_position = new Vector2(MS.X - MS.X % squarewidth, MS.Y - MS.Y % squarewidth);
 
                     foreach (clstank tank in tanks)
                     {
